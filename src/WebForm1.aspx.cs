@@ -23,7 +23,7 @@ namespace DialogEditing
             Country.Add(new ship { Id = "0002", Text = "USA" });
             Country.Add(new ship { Id = "0003", Text = "CANADA" });
             Country.Add(new ship { Id = "0004", Text = "INDIA" });
-            if ((List<Orders>)Session["DialogDataSource"] == null)
+            if (Session["DialogDataSource"] as List<Orders> == null)
             {
                 int orderID = 10643;
                 int empId = 0;

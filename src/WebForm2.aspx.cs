@@ -99,6 +99,63 @@ namespace DialogEditing
 
         protected void EditAction(string eventType, object record)
         {
+            List<Orders> OrdersList = Session["DialogDataSource"] as List<Orders> ?? order;
+            var data = record as Dictionary<string, object>;
+            if (eventType == "endEdit")
+            {
+                var item = new Orders();
+                foreach (var column in data)
+                {
+                    if (column.Key == "OrderID")
+                        item = OrdersList.Find(o => o.OrderID == (long)column.Value);
+                    SetField(item, column);
+                }
+            }
+            else if (eventType == "endAdd")
+            {
+                var item = new Orders();
+                foreach (var column in data)
+                {
+                    if (column.Value != (object)string.Empty)
+                        SetField(item, column);
+                }
+                OrdersList.Insert(0, item);
+            }
+            else if (eventType == "endDelete")
+            {
+                foreach (var column in data)
+                {
+                    if (column.Key == "OrderID")
+                        OrdersList.Remove(OrdersList.Find(o => o.OrderID == (long)column.Value));
+                }
+            }
+            Session["DialogDataSource"] = OrdersList;
+            OrdersGrid.DataSource = OrdersList;
+            OrdersGrid.DataBind();
+        }
+
+        void SetField(Orders item, KeyValuePair<string, object> column)
+        {
+            if (column.Key == "OrderID")
+                item.OrderID = Convert.ToInt64(column.Value);
+            else if (column.Key == "CustomerID")
+                item.CustomerID = Convert.ToString(column.Value);
+            else if (column.Key == "EmployeeID")
+                item.EmployeeID = Convert.ToInt32(column.Value);
+            else if (column.Key == "Freight")
+                item.Freight = Convert.ToDouble(column.Value);
+            else if (column.Key == "ShipCity")
+                item.ShipCity = Convert.ToString(column.Value);
+            else if (column.Key == "ShipName")
+                item.ShipName = Convert.ToString(column.Value);
+            else if (column.Key == "OrderDate")
+                item.OrderDate = Convert.ToDateTime(column.Value);
+            else if (column.Key == "ShipCountry")
+                item.ShipCountry = Convert.ToString(column.Value);
+            else if (column.Key == "ShipPostalCode")
+                item.ShipPostalCode = Convert.ToString(column.Value);
+            else if (column.Key == "Verified")
+                item.Verified = Convert.ToBoolean(column.Value);
         }
         [Serializable]
         public class Orders

@@ -84,7 +84,9 @@ namespace DialogEditing
                 var item = new Orders();
                 foreach (var column in data)
                 {
-                    if (column.Key == "CustomerID")
+                    if (column.Key == "OrderID")
+                        item = OrdersList.Find(o => o.OrderID == (int)column.Value);
+                    else if (column.Key == "CustomerID")
                         item.CustomerID = Convert.ToString(column.Value);
                     else if (column.Key == "ShipCity")
                         item.ShipCity = Convert.ToString(column.Value);
@@ -104,6 +106,14 @@ namespace DialogEditing
                     }
                 }
                 OrdersList.Insert(0, item);
+            }
+            else if (eventType == "endDelete")
+            {
+                foreach (var column in data)
+                {
+                    if (column.Key == "OrderID")
+                        OrdersList.Remove(OrdersList.Find(o => o.OrderID == (int)column.Value));
+                }
             }
             Session["DialogDataSource"] = OrdersList;
             OrdersGrid.DataSource = OrdersList;

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace DialogEditing.Tests
@@ -19,6 +22,29 @@ namespace DialogEditing.Tests
             return Regex.Matches(html, "value=\"endEdit:").Count;
         }
 
+        static string Row(string html, int row)
+        {
+            return html.Split("<tr><td>")[row + 1];
+        }
+
+        // Posts the page's form as a browser does when a dialog's button ("endEdit:e0") is clicked:
+        // every input and select with its value, that dialog's inputs changed as given.
+        static async Task<string> Click(HttpClient browser, string page, string html, string button, params (string Field, string Value)[] changes)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(html, "<input [^>]*name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\""))
+                form[input.Groups[1].Value] = WebUtility.HtmlDecode(input.Groups[2].Value);
+            foreach (Match select in Regex.Matches(html, "<select name=\"([^\"]+)\">.*?(<option selected>|<option>)([^<]*)"))
+                form[select.Groups[1].Value] = WebUtility.HtmlDecode(select.Groups[3].Value);
+            string grid = Regex.Match(html, "<button name=\"([^\"]+)\" value=\"" + button + "\"").Groups[1].Value;
+            form[grid] = button;
+            foreach (var change in changes)
+                form[grid + "$" + button.Split(':')[1] + "$" + change.Field] = change.Value;
+            HttpResponseMessage response = await browser.PostAsync(page, new FormUrlEncodedContent(form));
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            return await response.Content.ReadAsStringAsync();
+        }
+
         [Theory]
         [InlineData("WebForm1.aspx", 48)]
         [InlineData("DialogEditingCS/DialogEditing/Test.aspx", 48)]
@@ -28,6 +54,42 @@ namespace DialogEditing.Tests
         public void EveryPageListsItsRows(string page, int rows)
         {
             Assert.Equal(rows, Rows(site.Browser().GetStringAsync(page).Result));
+        }
+    
+        [Theory]
+        [InlineData("WebForm1.aspx", 48)]
+        [InlineData("DialogEditingCS/DialogEditing/Test.aspx", 48)]
+        [InlineData("test2.aspx", 45)]
+        [InlineData("WebForm2.aspx", 45)]
+        public async Task EditAddAndDeleteChangeTheRows(string page, int rows)
+        {
+            HttpClient browser = site.Browser();
+            string html = await Click(browser, page, await browser.GetStringAsync(page), "endEdit:e0", ("CustomerID", "EDITD"));
+            Assert.Contains("<td>EDITD</td>", Row(html, 0));
+            html = await Click(browser, page, html, "endAdd:a", ("OrderID", "99999"), ("CustomerID", "ADDED"), ("EmployeeID", "7"));
+            Assert.Contains("<td>ADDED</td>", Row(html, 0));
+            Assert.Contains("<td>EDITD</td>", Row(html, 1));
+            html = await Click(browser, page, html, "endDelete:d1");
+            Assert.DoesNotContain("<td>EDITD</td>", html);
+            Assert.Equal(rows, Rows(html));
+        }
+
+        [Fact]
+        public async Task EmptyInputsOnAddAreSkipped()
+        {
+            HttpClient browser = site.Browser();
+            string html = await Click(browser, "WebForm1.aspx", await browser.GetStringAsync("WebForm1.aspx"), "endAdd:a", ("CustomerID", "ADDED"));
+            Assert.StartsWith("UK</td><td>0</td><td>ADDED</td><td>0</td><td>0</td><td></td>", Row(html, 0));
+        }
+
+        [Fact]
+        public async Task OneSessionVisitsEveryPageInTurn()
+        {
+            HttpClient browser = site.Browser();
+            await Click(browser, "test2.aspx", await browser.GetStringAsync("test2.aspx"), "endEdit:e0");
+            Assert.Equal(48, Rows(await browser.GetStringAsync("WebForm1.aspx")));
+            Assert.Equal(48, Rows(await browser.GetStringAsync("DialogEditingCS/DialogEditing/Test.aspx")));
+            Assert.Equal(48, Rows(await browser.GetStringAsync("WebForm1.aspx")));
         }
     }
 }

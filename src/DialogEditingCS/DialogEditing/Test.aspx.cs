@@ -22,7 +22,7 @@ namespace DialogEditing
         }
         private void BindDataSource()
         {
-            if (Session["DialogDataSource"] == null)
+            if (Session["DialogDataSource"] as List<Orders> == null)
             {
                 int oid = 10643;
                 int eid = 0;
