@@ -3,7 +3,8 @@
 <html>
 <head runat="server"><title>WebForm5</title></head>
 <body>
-    <form id="form1" runat="server">
+    <form id="form1" runat="server" enctype="multipart/form-data">
+        <input type="file" name="Photo" />
         <ej:Grid ID="OrdersGrid" runat="server" OnServerEditRow="EditEvents_ServerEditRow" OnServerAddRow="EditEvents_ServerAddRow" OnServerDeleteRow="EditEvents_ServerDeleteRow">
             <Columns>
                 <ej:Column Field="EmployeeID" />

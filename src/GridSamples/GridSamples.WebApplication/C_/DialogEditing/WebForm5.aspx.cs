@@ -96,6 +96,7 @@ namespace DialogEditing
         /// </summary>
         protected void EditEvents_ServerEditRow(object sender, GridEventArgs e)
         {
+            this.PerformUpdate(this.PostedEmployee(e));
         }
 
         /// <summary>
@@ -103,6 +104,20 @@ namespace DialogEditing
         /// </summary>
         protected void EditEvents_ServerAddRow(object sender, GridEventArgs e)
         {
+            this.PerformInsert(this.PostedEmployee(e));
+        }
+
+        /// <summary>
+        /// The posted row's EmployeeID with the Photo posted beside it, if any.
+        /// </summary>
+        private EmployeeInsertModel PostedEmployee(GridEventArgs e)
+        {
+            HttpPostedFile photo = Request.Files["Photo"];
+            return new EmployeeInsertModel
+            {
+                EmployeeID = ((Dictionary<string, object>)e.Arguments["data"])["EmployeeID"] as int? ?? 0,
+                Photo = photo == null ? null : new HttpPostedFileWrapper(photo)
+            };
         }
 
         /// <summary>
