@@ -60,9 +60,9 @@ namespace DialogEditing.Tests
         [InlineData("test2.aspx", 45)]
         [InlineData("WebForm2.aspx", 45)]
         [InlineData("GridSamples/GridSamples.WebApplication/C_/DialogEditing/WebForm5.aspx", 45)]
-        public void EveryPageListsItsRows(string page, int rows)
+        public async Task EveryPageListsItsRows(string page, int rows)
         {
-            Assert.Equal(rows, Rows(site.Browser().GetStringAsync(page).Result));
+            Assert.Equal(rows, Rows(await site.Browser().GetStringAsync(page)));
         }
     
         [Theory]
