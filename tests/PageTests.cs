@@ -64,7 +64,7 @@ namespace DialogEditing.Tests
         {
             Assert.Equal(rows, Rows(await site.Browser().GetStringAsync(page)));
         }
-    
+
         [Theory]
         [InlineData("WebForm1.aspx", 48)]
         [InlineData("DialogEditingCS/DialogEditing/Test.aspx", 48)]
@@ -100,7 +100,7 @@ namespace DialogEditing.Tests
             Assert.Equal(48, Rows(await browser.GetStringAsync("DialogEditingCS/DialogEditing/Test.aspx")));
             Assert.Equal(48, Rows(await browser.GetStringAsync("WebForm1.aspx")));
         }
-    
+
         // Deletes what a test made the program write: the files, and their folder once empty.
         static void Remove(string folder, params string[] files)
         {
