@@ -75,7 +75,7 @@ namespace DialogEditing
                 }
                 
           
-                OrdersGrid.DataSource = order;
+                OrdersGrid.DataSource = Session["DialogDataSource"] as List<Orders> ?? order;
                 OrdersGrid.DataBind();
             
         }

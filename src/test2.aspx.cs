@@ -25,7 +25,7 @@ namespace DialogEditing
                 order.Add(new Orders(i + 5, "BOLID", "Tsawassen"));
                 i = i + 5;
             }
-            OrdersGrid.DataSource = order;
+            OrdersGrid.DataSource = Session["DialogDataSource"] as List<Orders> ?? order;
             OrdersGrid.DataBind();
         }
         [Serializable]
@@ -103,6 +103,8 @@ namespace DialogEditing
                             item.CustomerID = Convert.ToString(column.Value);
                         else if (column.Key == "ShipCity")
                             item.ShipCity = Convert.ToString(column.Value);
+                        else if (column.Key == "OrderID")
+                            item.OrderID = Convert.ToInt32(column.Value);
                     }
                 }
                 OrdersList.Insert(0, item);

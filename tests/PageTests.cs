@@ -77,10 +77,12 @@ namespace DialogEditing.Tests
             Assert.Contains("<td>EDITD</td>", Row(html, 0));
             html = await Click(browser, page, html, "endAdd:a", ("OrderID", "99999"), ("CustomerID", "ADDED"), ("EmployeeID", "7"));
             Assert.Contains("<td>ADDED</td>", Row(html, 0));
+            Assert.Contains("99999</td>", Row(html, 0));
             Assert.Contains("<td>EDITD</td>", Row(html, 1));
             html = await Click(browser, page, html, "endDelete:d1");
             Assert.DoesNotContain("<td>EDITD</td>", html);
             Assert.Equal(rows, Rows(html));
+            Assert.Contains("<td>ADDED</td>", Row(await browser.GetStringAsync(page), 0));
         }
 
         [Fact]
