@@ -31,7 +31,7 @@ namespace DialogEditing
                 for (int i = 0; i < uploadFiles.Count; i++)
                 {
                     string filename = uploadFiles[i].FileName;
-                    int index = filename.LastIndexOf("\\");
+                    int index = filename.LastIndexOfAny(new[] { '\\', '/' });
                     if (index > -1)
                         filename = filename.Substring(index + 1);
                     uploadFiles[i].SaveAs(sLocation + "\\" + filename);

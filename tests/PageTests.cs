@@ -123,6 +123,7 @@ namespace DialogEditing.Tests
                 Assert.Equal(HttpStatusCode.OK, (await site.Browser().PostAsync("_Dialog_Editing/saveFiles.ashx", files)).StatusCode);
                 Assert.Equal("first", File.ReadAllText(Path.Combine(folder, "upload-a.txt")));
                 Assert.Equal("second", File.ReadAllText(Path.Combine(folder, "upload-b.txt")));
+                Assert.Equal(HttpStatusCode.Forbidden, (await site.Browser().GetAsync("New%20folder/upload-a.txt")).StatusCode);
             }
             finally
             {
@@ -144,6 +145,7 @@ namespace DialogEditing.Tests
             {
                 Assert.Equal(HttpStatusCode.OK, (await browser.PostAsync(page, form)).StatusCode);
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(folder, "photo-test.png")));
+                Assert.Equal(HttpStatusCode.Forbidden, (await browser.GetAsync(page.Replace("WebForm5.aspx", "uploadfiles/photo-test.png"))).StatusCode);
                 Assert.Equal(45, Rows(await Click(browser, page, html, "endAdd:a", ("EmployeeID", "8"))));
             }
             finally
