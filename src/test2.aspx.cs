@@ -63,16 +63,16 @@ namespace DialogEditing
 
         protected void EditEvents_ServerEditRow(object sender, Syncfusion.JavaScript.Web.GridEventArgs e)
         {
-            EditAction(e.EventType, ((Dictionary<string, object>)e.Arguments)["data"]);
+            EditAction(e.EventType, e.Arguments["data"]);
         }
         protected void EditEvents_ServerAddRow(object sender, Syncfusion.JavaScript.Web.GridEventArgs e)
         {
-            EditAction(e.EventType, ((Dictionary<string, object>)e.Arguments)["data"]);
+            EditAction(e.EventType, e.Arguments["data"]);
         }
 
         protected void EditEvents_ServerDeleteRow(object sender, Syncfusion.JavaScript.Web.GridEventArgs e)
         {
-            EditAction(e.EventType, ((Dictionary<string, object>)e.Arguments)["data"]);
+            EditAction(e.EventType, e.Arguments["data"]);
         }
 
         protected void EditAction(string eventType, object record)
