@@ -20,7 +20,6 @@ namespace DialogEditing
             context.Response.ContentType = "text/plain";
             context.Response.Write("Hello World");
             string sLocation = HttpContext.Current.Server.MapPath("") + "\\New folder\\";
-            HttpRequest request = context.Request;
             HttpFileCollection uploadFiles = context.Request.Files;
             if (!Directory.Exists(sLocation))
             {

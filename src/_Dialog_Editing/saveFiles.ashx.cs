@@ -16,7 +16,6 @@ namespace Sample
                 System.IO.Directory.CreateDirectory(savePath);
             }
 
-            HttpRequest objrequest = context.Request;
             HttpFileCollection files = context.Request.Files;
 
             if (files != null && files.Count > 0)
